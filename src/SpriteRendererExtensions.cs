@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public static class SpriteRendererExtensions {
+    public static float GetWidth(this SpriteRenderer renderer) => renderer.bounds.size.x;
+}
