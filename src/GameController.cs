@@ -42,12 +42,12 @@ public class GameController : MonoBehaviour {
     public GameObject endGamePanel;
     public GameObject gameUI;
 
-    void InitShit() {
+    void InitScoreMultiplier() {
         scoreMultiplier = 2;
     }
 
     void Start() {
-        InitShit();
+        InitScoreMultiplier();
         // Play starts paused; score does not rise until ResumeGame clears the flag.
         isPause = true;
         instance = this;
